@@ -1,0 +1,43 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace BriroTra.WpfDateTimePicker
+{
+    public class DateTimePicker : Control
+    {
+        public static readonly DependencyProperty DisplayMonthProperty =
+            DependencyProperty.Register("DisplayMonth", typeof(DateTime), typeof(DateTimePicker),
+            new FrameworkPropertyMetadata());
+
+        public DateTime DisplayMonth
+        {
+            get { return (DateTime)GetValue(DisplayMonthProperty); }
+            set { SetValue(DisplayMonthProperty, value); }
+        }
+
+        public static readonly DependencyProperty SelectedDateTimeProperty =
+            DependencyProperty.Register("SelectedDateTime", typeof(DateTime?), typeof(DateTimePicker),
+            new FrameworkPropertyMetadata(null));
+
+        public DateTime? SelectedDateTime
+        {
+            get { return (DateTime?)GetValue(SelectedDateTimeProperty); }
+            set { SetValue(SelectedDateTimeProperty, value); }
+        }
+
+        static DateTimePicker()
+        {
+            FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(DateTimePicker),
+                                                                      new FrameworkPropertyMetadata(typeof(DateTimePicker)));
+        }
+
+        private ComboBox PART_ComboBox;
+
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            this.PART_ComboBox = (GetTemplateChild("PART_ComboBox") as ComboBox);
+        }
+    }
+}
