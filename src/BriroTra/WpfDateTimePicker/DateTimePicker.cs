@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 
 namespace BriroTra.WpfDateTimePicker
 {
@@ -8,7 +9,12 @@ namespace BriroTra.WpfDateTimePicker
     {
         public static readonly DependencyProperty DisplayMonthProperty =
             DependencyProperty.Register("DisplayMonth", typeof(DateTime), typeof(DateTimePicker),
-            new FrameworkPropertyMetadata());
+            new FrameworkPropertyMetadata(DateTime.Today, OnDisplayMonthChanged));
+
+        private static void OnDisplayMonthChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((DateTimePicker)d).m_CalendarDays.DisplayMonth = (DateTime)e.NewValue;
+        }
 
         public DateTime DisplayMonth
         {
@@ -32,12 +38,17 @@ namespace BriroTra.WpfDateTimePicker
                                                                       new FrameworkPropertyMetadata(typeof(DateTimePicker)));
         }
 
+        private readonly CalendarDaysGenerator m_CalendarDays = new CalendarDaysGenerator();
+
         private ComboBox PART_ComboBox;
 
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
             this.PART_ComboBox = (GetTemplateChild("PART_ComboBox") as ComboBox);
+            this.PART_ComboBox.ItemsSource = m_CalendarDays;
+            this.PART_ComboBox.SetBinding(ComboBox.SelectedItemProperty,
+                new Binding("SelectedDateTime") { Source = this, Mode = BindingMode.TwoWay });
         }
     }
 }
