@@ -18,11 +18,10 @@ namespace BriroTra.WpfDateTimePicker
             var nextDay = firstDay.AddDays(-1);
             while (nextDay.DayOfWeek != firstDayOfWeek)
                 nextDay = nextDay.AddDays(-1);
-            var calendarStart = nextDay;
             for (var i = 0; i < 42; i++)
             {
-                Items.Add(calendarStart);
-                calendarStart = calendarStart.AddDays(1);
+                Items.Add(nextDay);
+                nextDay = nextDay.AddDays(1);
             }
             m_DisplayMonth = month;
             m_FirstDayOfWeek = firstDayOfWeek;
