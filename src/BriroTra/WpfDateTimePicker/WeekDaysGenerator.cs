@@ -31,7 +31,7 @@ namespace BriroTra.WpfDateTimePicker
             set
             {
                 if (value == FirstDayOfWeek) return;
-                if ((int)value > 6) throw new InvalidEnumArgumentException("value", (int)value, value.GetType());
+                if (value > DayOfWeek.Saturday) throw new InvalidEnumArgumentException("value", (int)value, value.GetType());
                 m_FirstDayOfWeek = value;
                 OnPropertyChanged(new PropertyChangedEventArgs("FirstDayOfWeek"));
                 UpdateDays();
